@@ -157,7 +157,12 @@ namespace GW_24x9M_Utility
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Error initializing receiver error - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    // After Dispose the pending receive fails on the closed socket; with the stop
+                    // flag set, the loop then ends quietly.
+                    if (!IsNeedStop)
+                    {
+                        MessageBox.Show("Error initializing receiver error - " + ex.Message, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    }
                 }
             })
             { IsBackground = true };
