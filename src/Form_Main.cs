@@ -22,7 +22,7 @@ namespace GW_24x9M_Utility
 
         private void AddReceivedMessage(string EventName, string Message)
         {
-            this.Invoke((MethodInvoker)(() =>
+            this.BeginInvoke((MethodInvoker)(() =>
             {
                 LBox_ReceivedMessages.Items.Add(EventName + ": " + Message);
             }));

@@ -46,7 +46,8 @@ namespace GW_24x9M_Utility
 
             StartReceiver();
 
-            IsStart = true;
+            // Only a bound socket counts as started, so a failed bind is tried again on the next call.
+            IsStart = udpClient != null;
         }
 
         // 發送資料的方法
@@ -104,7 +105,7 @@ namespace GW_24x9M_Utility
                 MessageBox.Show($"Opening socket port {localPort}. Error - {ex.Message}", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
             }
-            receiverThread = new Thread(async () =>
+            receiverThread = new Thread(() =>
             {
                 try
                 {
@@ -114,8 +115,8 @@ namespace GW_24x9M_Utility
                         {
                             // Replies from every sender arrive on the same socket that SendTo
                             // uses, so responses come back to this port.
-                            UdpReceiveResult result = await udpClient.ReceiveAsync();
-                            string receivedMessage = Encoding.ASCII.GetString(result.Buffer);
+                            IPEndPoint remoteEndPoint = null;
+                            string receivedMessage = Encoding.ASCII.GetString(udpClient.Receive(ref remoteEndPoint));
                             // Split always returns at least one element, so item[0] exists even
                             // for an empty datagram.
                             string[] item = receivedMessage.Split(',');

@@ -180,12 +180,20 @@ namespace GW_24x9M_Utility.Tests
             {
                 main.Show();
                 Type(main, "TBox_LocalIP", "127.0.0.1");
-                Type(main, "TBox_LocalPort", FreePort().ToString());
                 Type(main, "TBox_TargetIP", "127.0.0.1");
                 Type(main, "TBox_TargetPort", ((IPEndPoint)peer.Client.LocalEndPoint).Port.ToString());
                 Type(main, "TBox_Command", "LOGININFO_BACNET,ok");
+                // A local port that another socket holds fails to bind; a later Send on a free port
+                // still works.
+                using (Socket holder = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp) { ExclusiveAddressUse = true })
+                {
+                    holder.Bind(new IPEndPoint(IPAddress.Loopback, 0));
+                    Type(main, "TBox_LocalPort", ((IPEndPoint)holder.LocalEndPoint).Port.ToString());
+                    Assert.Equal(new[] { "Error", "Error" }, CloseBoxesDuring(() => Press(main, "BTN_Send")));
+                }
+                Type(main, "TBox_LocalPort", FreePort().ToString());
 
-                Press(main, "BTN_Send");
+                Assert.Empty(CloseBoxesDuring(() => Press(main, "BTN_Send")));
                 IPEndPoint sender = null;
                 Assert.Equal(Encoding.ASCII.GetBytes("LOGININFO_BACNET,ok"), peer.Receive(ref sender));
                 peer.Send(Encoding.ASCII.GetBytes("LOGININFO_BACNET,1"), 18, sender);
@@ -193,6 +201,9 @@ namespace GW_24x9M_Utility.Tests
                 ListBox list = (ListBox)main.Controls["LBox_ReceivedMessages"];
                 Pump(5000, () => list.Items.Count > 0);
                 Assert.Equal(new object[] { "Login: LOGININFO_BACNET,1" }, list.Items.Cast<object>());
+                // A reply that reaches the receiver while the window closes must not hold up Dispose.
+                peer.Send(Encoding.ASCII.GetBytes("LOGININFO_BACNET,2"), 18, sender);
+                Thread.Sleep(300);
             }
         }
 
@@ -248,12 +259,22 @@ namespace GW_24x9M_Utility.Tests
         }
 
         [Fact]
-        public void Dispose_StopsTheReceiverWithoutAnErrorBox()
+        public void Dispose_WaitsForTheReceiver_AndStopsItWithoutAnErrorBox()
         {
+            int port = FreePort();
             UdpClientHandler handler = new UdpClientHandler();
-            handler.SetIPaddr_Port("127.0.0.1", FreePort());
+            ManualResetEventSlim entered = new ManualResetEventSlim();
+            bool finished = false, finishedWhenDisposed = false;
+            handler.OnResponseReceived += (m) => { entered.Set(); Thread.Sleep(300); finished = true; };
+            handler.SetIPaddr_Port("127.0.0.1", port);
+            using (UdpClient peer = new UdpClient(new IPEndPoint(IPAddress.Loopback, 0)))
+            {
+                peer.Send(new byte[] { 0x41 }, 1, new IPEndPoint(IPAddress.Loopback, port));
+            }
+            Assert.True(entered.Wait(5000));
 
-            Assert.Empty(CloseBoxesDuring(handler.Dispose));
+            Assert.Empty(CloseBoxesDuring(() => { handler.Dispose(); finishedWhenDisposed = finished; }));
+            Assert.True(finishedWhenDisposed);
         }
     }
 }
