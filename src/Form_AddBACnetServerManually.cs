@@ -77,55 +77,55 @@ namespace GW_24x9M_Utility
                                     // The tag packs the instance and the type code into one
                                     // number, instance * 10 + type. For example, instance 12 gives
                                     // 120 here, and a BINARY_VALUE with instance 12 gives 125.
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 0);
+                                    tmpNode.Tag = objectInstance * 10 + 0;
                                     break;
                                 case 1:
                                     tmpNode.Text = $"ANALOG_OUTPUT-Instance {objectInstance}";
                                     tmpNode.ImageKey = "AO";
                                     tmpNode.SelectedImageKey = "AO";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 1);
+                                    tmpNode.Tag = objectInstance * 10 + 1;
                                     break;
                                 case 2:
                                     tmpNode.Text = $"ANALOG_VALUE-Instance {objectInstance}";
                                     tmpNode.ImageKey = "AV";
                                     tmpNode.SelectedImageKey = "AV";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 2);
+                                    tmpNode.Tag = objectInstance * 10 + 2;
                                     break;
                                 case 3:
                                     tmpNode.Text = $"BINARY_INPUT-Instance {objectInstance}";
                                     tmpNode.ImageKey = "BI";
                                     tmpNode.SelectedImageKey = "BI";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 3);
+                                    tmpNode.Tag = objectInstance * 10 + 3;
                                     break;
                                 case 4:
                                     tmpNode.Text = $"BINARY_OUTPUT-Instance {objectInstance}";
                                     tmpNode.ImageKey = "BO";
                                     tmpNode.SelectedImageKey = "BO";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 4);
+                                    tmpNode.Tag = objectInstance * 10 + 4;
                                     break;
                                 case 5:
                                     tmpNode.Text = $"BINARY_VALUE-Instance {objectInstance}";
                                     tmpNode.ImageKey = "BV";
                                     tmpNode.SelectedImageIndex = 5;
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 5);
+                                    tmpNode.Tag = objectInstance * 10 + 5;
                                     break;
                                 case 6:
                                     tmpNode.Text = $"MULTI_STATE_INPUT-Instance {objectInstance}";
                                     tmpNode.ImageKey = "MSI";
                                     tmpNode.SelectedImageKey = "MSI";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 6);
+                                    tmpNode.Tag = objectInstance * 10 + 6;
                                     break;
                                 case 7:
                                     tmpNode.Text = $"MULTI_STATE_OUTPUT-Instance {objectInstance}";
                                     tmpNode.ImageKey = "MSO";
                                     tmpNode.SelectedImageKey = "MSO";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 7);
+                                    tmpNode.Tag = objectInstance * 10 + 7;
                                     break;
                                 case 8:
                                     tmpNode.Text = $"MULTI_STATE_VALUE-Instance {objectInstance}";
                                     tmpNode.ImageKey = "MSV";
                                     tmpNode.SelectedImageKey = "MSV";
-                                    tmpNode.Tag = (uint)(objectInstance * 10 + 8);
+                                    tmpNode.Tag = objectInstance * 10 + 8;
                                     break;
 
                                 // Type codes outside 0–8 get a placeholder node with tag 99.
