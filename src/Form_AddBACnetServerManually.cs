@@ -106,7 +106,7 @@ namespace GW_24x9M_Utility
                                 case 5:
                                     tmpNode.Text = $"BINARY_VALUE-Instance {objectInstance}";
                                     tmpNode.ImageKey = "BV";
-                                    tmpNode.SelectedImageIndex = 5;
+                                    tmpNode.SelectedImageKey = "BV";
                                     tmpNode.Tag = objectInstance * 10 + 5;
                                     break;
                                 case 6:
