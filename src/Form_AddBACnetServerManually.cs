@@ -227,7 +227,7 @@ namespace GW_24x9M_Utility
             }
             else
             {
-                if (targetServerPortValue > 65535)
+                if (targetServerPortValue > IPEndPoint.MaxPort)
                 {
                     MessageBox.Show($"The \"BACnet Server Port\" filed is grater than 65535. Please check your input.", "Invalid", MessageBoxButtons.OK, MessageBoxIcon.Warning);
                     return;
