@@ -117,27 +117,27 @@ namespace GW_24x9M_Utility
                             // uses, so responses come back to this port.
                             IPEndPoint remoteEndPoint = null;
                             string receivedMessage = Encoding.ASCII.GetString(udpClient.Receive(ref remoteEndPoint));
-                            // Split always returns at least one element, so item[0] exists even
+                            // Split always returns at least one element, so fields[0] exists even
                             // for an empty datagram.
-                            string[] item = receivedMessage.Split(',');
+                            string[] fields = receivedMessage.Split(',');
 
                             // The first comma-separated field picks the event. Search and login
                             // tags are checked before the import tags, and anything unmatched goes
                             // to OnResponseReceived.
-                            if (item[0] == "LANNOTRA7188E")
+                            if (fields[0] == "LANNOTRA7188E")
                             {
                                 OnSearchResponseReceived?.Invoke(receivedMessage);
                                 continue;
                             }
-                            else if (item[0] == "LOGININFO_BACNET")
+                            else if (fields[0] == "LOGININFO_BACNET")
                             {
                                 OnLoginResponseReceived?.Invoke(receivedMessage);
                                 continue;
                             }
-                            else if (item.Length > 1 &&
-                                     (item[0] == "MODULEINFO" && item[1] == "82" ||
-                                      item[0] == "BACNETSERVER" && item[1] == "82" ||
-                                      item[0] == "BACNETSERVER" && item[1] == "83"))
+                            else if (fields.Length > 1 &&
+                                     (fields[0] == "MODULEINFO" && fields[1] == "82" ||
+                                      fields[0] == "BACNETSERVER" && fields[1] == "82" ||
+                                      fields[0] == "BACNETSERVER" && fields[1] == "83"))
                             {
                                 OnImportToModuleResponseReceived?.Invoke(receivedMessage);
                                 continue;
